@@ -11,15 +11,13 @@ public class BackButton : MonoBehaviour {
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-			// Every scene using this needs an object named myplayer with HitAndRun, because this
-			// lookup runs before the scene checks.
-			hit = GameObject.Find ("myplayer").GetComponent<HitAndRun> ();
 			// From the purchase scene, back returns to the scene saved under LoadedScene.
 			if (Application.loadedLevelName == "Scene6BuyVD")
 				Application.LoadLevel (PlayerPrefs.GetString ("LoadedScene"));
 			else if (Application.loadedLevelName == "Scene4City" || Application.loadedLevelName == "Scene7City2") 
 			{
 				// Back is ignored while busted.
+				hit = GameObject.Find ("myplayer").GetComponent<HitAndRun> ();
 				if (hit.busted)
 					return;
 				if (Application.loadedLevelName == "Scene4City") 

@@ -63,10 +63,9 @@ public class BtnPressS3Showroom : MonoBehaviour {
 				if(carSelected == 2)
 				{
 					int purC = PlayerPrefs.GetInt ("purchsdSirralog");
-					// In this class an unpurchased car (flag other than 1) starts loading and a
-					// purchased one shows the popup; ButtonPressS3Showroom tests the same keys the
-					// other way round.
-					if(purC != 1)
+					// A purchased car (flag 1) starts loading and an unpurchased one shows its
+					// popup, as in ButtonPressS3Showroom.
+					if(purC == 1)
 					{
 						loading.SetActive (true);
 						customization = car_5.GetComponent <Customizations>();
@@ -79,7 +78,7 @@ public class BtnPressS3Showroom : MonoBehaviour {
 				if(carSelected == 3)
 				{
 					int purC = PlayerPrefs.GetInt ("purchsdCusata");
-					if(purC != 1)
+					if(purC == 1)
 					{
 						loading.SetActive (true);
 						customization = car_1.GetComponent <Customizations>();
@@ -92,7 +91,7 @@ public class BtnPressS3Showroom : MonoBehaviour {
 				if(carSelected == 4)
 				{
 					int purC = PlayerPrefs.GetInt ("purchsdNumati");
-					if(purC != 1)
+					if(purC == 1)
 					{
 						loading.SetActive (true);
 						customization = car_3.GetComponent <Customizations>();
@@ -106,7 +105,7 @@ public class BtnPressS3Showroom : MonoBehaviour {
 				{
 
 					int purC = PlayerPrefs.GetInt ("purchsdZerra");
-					if(purC != 1)
+					if(purC == 1)
 					{
 						loading.SetActive (true);
 						customization = car_4.GetComponent <Customizations>();

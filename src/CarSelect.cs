@@ -32,6 +32,7 @@ public class CarSelect : MonoBehaviour
 		// The statics reset on each Start, so every scene entry begins at index 0.
 		CARIndex = 0;
 		TagIndex = 0;
+		PlayerPrefs.SetInt ("carSelect", CARIndex + 1);
 		// The color picker starts on Car_2 under CarRotate, which has to exist in the scene.
 		carForColor.car = GameObject.Find ("CarRotate").transform.Find ("Car_2/CarBody").GetComponent<MeshRenderer> ();
 		TagMeshObjs[0].SetActive(false);
@@ -56,6 +57,8 @@ public class CarSelect : MonoBehaviour
 		}
 		CARMeshObjs[CARIndex].SetActive(true);
 		carForColor.car = CARMeshObjs[CARIndex].transform.Find ("CarBody").GetComponent<MeshRenderer> ();
+		// The Play handlers read the shown car as "carSelect", counted from 1.
+		PlayerPrefs.SetInt ("carSelect", CARIndex + 1);
 		buy = PlayerPrefs.GetInt(playerprefArr[CARIndex]);
 		// Unlocked when XP reaches XPRem or the ownership key equals 1. For example, XPRem 300
 		// with 120 XP shows "180" and the V$ price.
@@ -95,6 +98,8 @@ public class CarSelect : MonoBehaviour
 		}
 		CARMeshObjs[CARIndex].SetActive(true);
 		carForColor.car = CARMeshObjs[CARIndex].transform.Find ("CarBody").GetComponent<MeshRenderer> ();
+		// The Play handlers read the shown car as "carSelect", counted from 1.
+		PlayerPrefs.SetInt ("carSelect", CARIndex + 1);
 		buy = PlayerPrefs.GetInt(playerprefArr[CARIndex]);
 		if (XPRem[CARIndex] - PlayerPrefs.GetInt("xP") <= 0 || buy == 1) {
 			TagMeshObjs[0].SetActive(false);

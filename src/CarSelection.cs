@@ -245,8 +245,7 @@ public class CarSelection : MonoBehaviour {
 	//Animation before switching cars
 	public void prevCar()
 	{
-		// This cancels every LeanTween in the scene, not just the info bar, unlike nextCar.
-		LeanTween.cancelAll();
+		LeanTween.cancel (idAnimation);
 		MoveOutAnimation ();
 		carList [carNo].SetActive (false);
 		carNo--;

@@ -32,6 +32,7 @@ public class InitOneSig : MonoBehaviour {
 		GoogleCloudMessageService.Instance.RgisterDevice();
 		GoogleCloudMessageService.Instance.InitPushNotifications();
 		GoogleCloudMessageService.Instance.InitOneSignalNotifications();
+		OneSignal.StartInit("YOUR_ONESIGNAL_APP_ID").HandleNotificationReceived(HandleNotification).EndInit();
 	}
 	public void LoadLastMessage() {
 		GoogleCloudMessageService.Instance.LoadLastMessage();

@@ -130,6 +130,7 @@ public class MultiPlayerNET : MonoBehaviour {
                     // car share one TNet id; two equal draws would clash.
                     playerCarA.GetComponent<TNObject>().uid = (uint)Random.Range(1111, 9999);
                     tnoId = playerCarA.GetComponent<TNObject>().uid;
+                    playerCarA.GetComponent<DisableOpponent>().tnoId = tnoId;
                     carPos = "A";
 
                     isInstantiated = true;
@@ -143,6 +144,7 @@ public class MultiPlayerNET : MonoBehaviour {
                     playerCarB = Object.Instantiate(carInUseB, _spawnB.transform.position, _spawnB.transform.rotation) as GameObject;
                     playerCarB.GetComponent<TNObject>().uid = (uint)Random.Range(1111, 9999);
                     tnoId = playerCarB.GetComponent<TNObject>().uid;
+                    playerCarB.GetComponent<DisableOpponent>().tnoId = tnoId;
                     carPos = "B";
 
                     isInstantiated = true;

@@ -34,8 +34,7 @@ public class WinLoseResults : MonoBehaviour {
 		winLost = true;
 		vDollarMatch = PlayerPrefs.GetInt ("EarnedVDollar");
 		vDTotalTxt.text = "V$ : " + vDollarMatch.ToString ();
-		// A minus sign is prefixed to the raw difference, so a balance that fell already gives a
-		// doubled sign.
-		vDLostTxt.text = "V$ Lost : -" + (vDollarMatch - startDollar).ToString();
+		// The amount lost follows the minus sign: start 500 and 300 now shows "-200".
+		vDLostTxt.text = "V$ Lost : -" + (startDollar - vDollarMatch).ToString();
 	}
 }
