@@ -7,13 +7,14 @@ namespace ArabicSupport
 {
 	public static class ArabicFixer
 	{
-		static bool IsArabic(char c) { return c >= '\u0600' && c <= '\u06FF' || c >= '\u0750' && c <= '\u077F' || c >= '\uFB50' && c <= '\uFDFF' || c >= '\uFE70' && c <= '\uFEFF'; }
+		static bool IsArabic(char c) { return c >= '\u0600' && c <= '\u06FF' && !(c >= '\u0660' && c <= '\u0669') || c >= '\u0750' && c <= '\u077F' || c >= '\uFB50' && c <= '\uFDFF' || c >= '\uFE70' && c <= '\uFEFF'; }
 		static bool IsTashkeel(char c) { return c >= '\u064B' && c <= '\u0652'; }
 
 		public static string Fix(string str, bool showTashkeel, bool useHinduNumbers)
 		{
 			bool arabic = false;
 			foreach (char c in str) arabic |= IsArabic(c);
+			// Digits keep their order; only letters are reversed.
 			if (!arabic) return str;
 			var text = new StringBuilder();
 			foreach (char c in str)
