@@ -27,11 +27,15 @@ public class MenuFeatureTests : Game
 		var gui = Add<SetArabicTextExample>();
 		gui.gameObject.AddComponent<GUIText>();
 		gui.text = "x";
+		var fixedGui = Add<FixGUITextCS>();
+		fixedGui.gameObject.AddComponent<GUIText>();
+		fixedGui.text = Arabic + "َ";
 		Random.InitState(3);
 		Host.Frame();
 		Assert.Equal(Reversed(Arabic), t.txt.text);
 		Assert.Equal("\u0661 " + Reversed(Arabic), mesh.GetComponent<TextMesh>().text);
 		Assert.EndsWith("Will appear correctly as:\nx", gui.GetComponent<GUIText>().text);
+		Assert.Equal("\u064E" + Reversed(Arabic), fixedGui.GetComponent<GUIText>().text);
 		string first = tips.tipsTxt.text;
 		Host.Run(4.2f);
 		Assert.NotEqual(first, tips.tipsTxt.text);

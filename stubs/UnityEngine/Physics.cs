@@ -39,7 +39,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public PhysicMaterial sharedMaterial;
 	}
 
 	public class BoxCollider : Collider
