@@ -67,6 +67,7 @@ public class FBTwitterGP : MonoBehaviour {
 		PlayerPrefs.SetInt("EarnedVDollar", earnVd+700);
 		currentVDT.text = PlayerPrefs.GetInt("EarnedVDollar").ToString();
 		dialog.text = "Congradulations 700V$ accredited";
+		dialog.gameObject.SetActive(true);
 		CancelInvoke("ClearDialog");
 		Invoke("ClearDialog", 5);
 	}

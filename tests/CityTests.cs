@@ -30,9 +30,12 @@ public class CityTests : Game
 		PlayerPrefs.SetInt("StuntPark", 2);
 		var spawn = Add<SelectCarInSPMode>();
 		spawn._cars = new[] { Car("Car_1"), Car("Car_3") };
+		spawn._cars[1].tag = "Car_3 copy";
 		spawn.spawnPointStuntPark.transform.position = new Vector3(5, 0, 7);
 		Host.Frame();
 		GameObject me = GameObject.Find("myplayer");
+		Assert.Equal("Car_3 copy", me.tag);
+		Assert.NotSame(spawn._cars[1], me);
 		Assert.Equal(new Vector3(5, 0, 7), me.transform.position);
 		Assert.True(me.GetComponent<HitAndRun>().enabled);
 		Assert.False(me.GetComponent<DisableOpponent>().enabled);
@@ -325,6 +328,9 @@ public class CityTests : Game
 		Host.Frame();
 		Assert.Equal("R", tele.gearUI.text);
 		Assert.Equal("18.0", tele.speedoMeterUI.text);
+		me.GetComponent<EVP.VehicleController>().speed = 0;
+		Host.Frame();
+		Assert.Equal("0.0", tele.speedoMeterUI.text);
 		Host.PressKey(KeyCode.N);
 		Host.PressKey(KeyCode.E);
 		Host.Frame();

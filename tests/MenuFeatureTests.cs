@@ -57,7 +57,7 @@ public class MenuFeatureTests : Game
 		{
 			var auto = Add<AutoTranslation>();
 			auto.isDebug = true;
-			auto.langCode = Enumerable.Repeat("es", 17).ToArray();
+			auto.langCode = Enumerable.Range(0, 17).Select(i => "l" + i).ToArray();
 			auto.textValue = "Play now";
 			auto.trans = Add<Translation>();
 			auto.trans.translation = new string[16];
@@ -70,8 +70,9 @@ public class MenuFeatureTests : Game
 			drop.trans.translationEng = new string[16];
 			Host.Run(0.5f);
 			Assert.Equal(16, auto.index);
-			Assert.All(auto.trans.translation, s => Assert.Equal("Play now", s));
-			Assert.Equal(drop.textValue, drop.trans.translationEng);
+			for (int i = 0; i < 16; i++)
+				Assert.Equal("[" + auto.langCode[i] + "] Play now", auto.trans.translation[i]);
+			Assert.Equal(drop.textValue.Select(t => "[en] " + t), drop.trans.translationEng);
 		}
 		finally
 		{
@@ -85,11 +86,13 @@ public class MenuFeatureTests : Game
 	{
 		var fb = Add<FBTwitterGP>();
 		Host.Frame();
+		fb.dialog.gameObject.SetActive(false);
 		fb.FBLike();
 		Assert.Single(Host.OpenedUrls);
 		Host.Run(10.1f);
 		Assert.Equal(700, PlayerPrefs.GetInt("EarnedVDollar"));
 		Assert.Equal("700", fb.currentVDT.text);
+		Assert.True(fb.dialog.gameObject.activeSelf);
 		fb.FBLike();
 		Assert.Equal("You Have Already Liked Us", fb.dialog.text);
 		Assert.True(fb.dialog.gameObject.activeSelf);
@@ -156,7 +159,7 @@ public class MenuFeatureTests : Game
 		AndroidInAppPurchaseManager.Instance.AnswerNextPurchasePaid();
 		billing.purchase10d();
 		Assert.Equal(75000, PlayerPrefs.GetInt("EarnedVDollar"));
-		Assert.Equal(1, PlayerPrefs.GetInt("UnFuel") + PlayerPrefs.GetInt("purchsd") - PlayerPrefs.GetInt("noAds"));
+		Assert.All(new[] { "UnFuel", "purchsd", "noAds" }, key => Assert.Equal(1, PlayerPrefs.GetInt(key)));
 		billing.purchase5d();
 		Assert.Equal(75000, PlayerPrefs.GetInt("EarnedVDollar"));
 	}

@@ -270,9 +270,10 @@ public class MenuTests : Game
 		var go = new GameObject("ColorPicker");
 		var rt = go.AddComponent<RectTransform>();
 		rt.sizeDelta = new Vector2(400, 200);
-		rt.position = new Vector3(300, 200, 0);
+		rt.pivot = new Vector2(0, 0);
+		rt.position = new Vector3(100, 100, 0);
 		var map = new Texture2D(512, 256);
-		map.SetPixel(64, 32, new Color(1, 0, 0, 1));
+		map.SetPixel(128, 192, new Color(1, 0, 0, 1));
 		go.AddComponent<RawImage>().texture = map;
 		var picker = go.AddComponent<ColorPicker>();
 		Host.Wire(picker);
@@ -282,7 +283,7 @@ public class MenuTests : Game
 		picker.carsMesh = new[] { new GameObject("a").AddComponent<MeshRenderer>(), new GameObject("b").AddComponent<MeshRenderer>() };
 		Host.Frame();
 		picker.DragStart();
-		Host.Tap(new Vector3(350, 225, 0));
+		Host.Tap(new Vector3(200, 250, 0));
 		Host.Frame();
 		Assert.Equal(new Color(1, 0, 0, 1), picker.carsMesh[1].sharedMaterial.color);
 		picker.SprayOffGO();

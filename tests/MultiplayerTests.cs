@@ -118,7 +118,7 @@ public class MultiplayerTests : Game
 		Host.Frame();
 		Assert.True(net.internetConnect.internetConnectBool);
 		net.aIHostListName();
-		Assert.True(net._roomsGrid.childCount >= 2);
+		Assert.Equal(2, net._roomsGrid.childCount);
 		Assert.All(net.amountVDAi.Take(2), v => Assert.True(v >= 1000 && v % 500 == 0));
 		Transform room = net._roomsGrid.GetChild(0);
 		Assert.Equal("0", room.tag);
@@ -181,7 +181,8 @@ public class MultiplayerTests : Game
 		Assert.Equal("Earned V$: 1000", net.uiEarnedTxt.GetComponent<Text>().text);
 		Assert.Equal(10, PlayerPrefs.GetInt("xP"));
 		Assert.Equal(10, PlayerPrefs.GetInt("raceReward"));
-		Assert.Equal(1, PlayerPrefs.GetInt("winpp") + PlayerPrefs.GetInt("mplover") - 1);
+		Assert.Equal(1, PlayerPrefs.GetInt("winpp"));
+		Assert.Equal(1, PlayerPrefs.GetInt("mplover"));
 		AndroidPopUp.Open.Single().Answer(AndroidDialogResult.NO);
 		Assert.Equal(3, PlayerPrefs.GetInt("rated"));
 		net.coinDoublerGet();

@@ -69,7 +69,7 @@ namespace EVP
                 }
                 // Speed is negative in reverse, so the sign is dropped. The 3.6 factor turns m/s
                 // into km/h, for example -5 gives 18.0.
-                if (target.speed <= 0)
+                if (target.speed < 0)
                 {
                     speedoMeterUI.text = string.Format("{0,0:0.0}", target.speed * -3.6f);
                 }

@@ -1,6 +1,7 @@
 // Stand-in of the web translation service that AutoTranslation and AutoTransDrpDown call: a small
 // HTTP server on loopback. It answers GET /translate_a/single?...&sl=..&tl=..&q=.. with the service's
-// nested-array JSON, echoing the source text: no translation can be done here.
+// nested-array JSON. No translation can be done here, so it answers the source text marked with the
+// target language: "[fr] Play" for tl=fr&q=Play.
 // Start: dotnet run --project stubs/TranslateServer -- 5080
 using System;
 using System.Net;
@@ -29,7 +30,8 @@ public static class TranslateServer
 			var query = context.Request.QueryString;
 			bool ok = context.Request.Url.AbsolutePath == "/translate_a/single" && query["q"] != null;
 			string q = JsonSerializer.Serialize(query["q"] ?? ""), sl = JsonSerializer.Serialize(query["sl"] ?? "");
-			byte[] body = Encoding.UTF8.GetBytes(ok ? "[[[" + q + "," + q + ",null,null,1]],null," + sl + "]" : "[]");
+			string answer = JsonSerializer.Serialize("[" + query["tl"] + "] " + query["q"]);
+			byte[] body = Encoding.UTF8.GetBytes(ok ? "[[[" + answer + "," + q + ",null,null,1]],null," + sl + "]" : "[]");
 			context.Response.StatusCode = ok ? 200 : 404;
 			context.Response.ContentType = "application/json; charset=utf-8";
 			await context.Response.OutputStream.WriteAsync(body, 0, body.Length);

@@ -6,12 +6,13 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
-	/// <summary>A UI transform; the anchored position is its local x, y; its rect is centred on it.</summary>
+	/// <summary>A UI transform; the anchored position is its local x, y; its rect is placed around it by the pivot.</summary>
 	public class RectTransform : Transform
 	{
 		public Vector2 sizeDelta = new Vector2(100, 100);
+		public Vector2 pivot = new Vector2(0.5f, 0.5f);
 		public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-		public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
+		public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
 	}
 
 	public static class RectTransformUtility
