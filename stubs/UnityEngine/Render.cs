@@ -48,7 +48,7 @@ namespace UnityEngine
 			this.height = height;
 			pixels = new Color[width * height];
 		}
-		int Index(int x, int y) { return Mathf.FloorToInt(System.Math.Max(0, System.Math.Min(height - 1, y))) * width + System.Math.Max(0, System.Math.Min(width - 1, x)); }
+		int Index(int x, int y) { return System.Math.Max(0, System.Math.Min(height - 1, y)) * width + System.Math.Max(0, System.Math.Min(width - 1, x)); }
 		public void SetPixel(int x, int y, Color color) { pixels[Index(x, y)] = color; }
 		public Color GetPixel(int x, int y) { return pixels[Index(x, y)]; }
 		/// <summary>Reads the screen, which is blank here.</summary>

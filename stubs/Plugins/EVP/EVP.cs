@@ -9,7 +9,6 @@ namespace EVP
 	public class VehicleStandardInput : MonoBehaviour { public SteeringWheel steering; }
 	public class VehicleRandomInput : MonoBehaviour { }
 	public class VehicleCameraController : MonoBehaviour { public string carObj; }
-	/// <summary>Pauses the car's rigidbody while pause is set.</summary>
 	public class RigidbodyPause : MonoBehaviour { public bool pause; }
 	public class TireMarksRenderer : MonoBehaviour { }
 	public class TireParticleEmitter : MonoBehaviour { }

@@ -13,7 +13,6 @@ namespace HutongGames.PlayMaker
 
 	public class FsmOwnerDefault
 	{
-		/// <summary>The target; null means the FSM's owner.</summary>
 		public GameObject GameObject;
 	}
 
@@ -33,12 +32,8 @@ namespace HutongGames.PlayMaker
 
 	public class Fsm
 	{
-		public GameObject Owner;
-		public GameObject GetOwnerDefaultTarget(FsmOwnerDefault ownerDefault)
-		{
-			if (ownerDefault == null) return null;
-			return ownerDefault.GameObject != null ? ownerDefault.GameObject : Owner;
-		}
+		/// <summary>No FSM owns the actions here, so only a set target is found.</summary>
+		public GameObject GetOwnerDefaultTarget(FsmOwnerDefault ownerDefault) { return ownerDefault == null ? null : ownerDefault.GameObject; }
 	}
 
 	public abstract class FsmStateAction
