@@ -8,8 +8,8 @@ public class AchievementsUnlock : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// Wins use else-if, so each Start unlocks only the highest tier reached. For example, 15
-		// wins unlocks the 10-win achievement only.
+		// Every win tier reached is sent on each Start: 15 wins unlocks the 1-win and 10-win
+		// achievements.
 		if(PlayerPrefs.GetInt("winpp") >= 100)
 			{
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.UnlockAchievementById("YOUR_ACHIEVEMENT_ID_WINS_100");
@@ -17,21 +17,21 @@ public class AchievementsUnlock : MonoBehaviour {
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.LoadAchievements();
 			}
 			
-			else if(PlayerPrefs.GetInt("winpp") >= 10)
+			if(PlayerPrefs.GetInt("winpp") >= 10)
 			{
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.UnlockAchievementById("YOUR_ACHIEVEMENT_ID_WINS_10");
 				
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.LoadAchievements();	
 			}
 			
-			else if(PlayerPrefs.GetInt("winpp") >= 1)
+			if(PlayerPrefs.GetInt("winpp") >= 1)
 			{
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.UnlockAchievementById("YOUR_ACHIEVEMENT_ID_WINS_1");
 				
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.LoadAchievements();
 			}
 
-		// Busted counts follow the same rule: only the highest reached tier is unlocked per Start.
+		// Busted counts follow the same rule: every reached tier is unlocked per Start.
 		if(PlayerPrefs.GetInt("bustedpp") >= 100)
 			{
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.UnlockAchievementById("YOUR_ACHIEVEMENT_ID_BUSTED_100");
@@ -39,14 +39,14 @@ public class AchievementsUnlock : MonoBehaviour {
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.LoadAchievements();
 			}
 			
-			else if(PlayerPrefs.GetInt("bustedpp") >= 10)
+			if(PlayerPrefs.GetInt("bustedpp") >= 10)
 			{
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.UnlockAchievementById("YOUR_ACHIEVEMENT_ID_BUSTED_10");
 				
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.LoadAchievements();	
 			}
 			
-			else if(PlayerPrefs.GetInt("bustedpp") >= 1)
+			if(PlayerPrefs.GetInt("bustedpp") >= 1)
 			{
 				SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.UnlockAchievementById("YOUR_ACHIEVEMENT_ID_BUSTED_1");
 				
@@ -116,19 +116,20 @@ public class AchievementsUnlock : MonoBehaviour {
 				 SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.LoadAchievements();
 			}
 			
-			if(PlayerPrefs.GetInt("citylover") >= 50)
+			if(PlayerPrefs.GetInt("citylover") >= 50 && PlayerPrefs.GetInt("cityloverSent") != 1)
 			{
-			 	  // This adds 5 steps every time Start runs while citylover is at least 50, so the
-			 	  // total grows with each scene load, not with the count.
+			 	  // The 5 steps are sent once, the first Start that sees citylover at 50 or more.
 			 	  SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.IncrementAchievementById("YOUR_ACHIEVEMENT_ID_CITY_LOVER", 5);
+			 	  PlayerPrefs.SetInt("cityloverSent", 1);
 				 SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.LoadAchievements();
 			}
 
-			if(PlayerPrefs.GetInt("mplover") >= 10)
+			if(PlayerPrefs.GetInt("mplover") >= 10 && PlayerPrefs.GetInt("mploverSent") != 1)
 			{
-			 	  // This adds 5 steps on every Start while mplover is at least 10, the same rule
-			 	  // as city lover.
+			 	  // The 5 steps are sent once, when mplover first reaches 10, the same rule as
+			 	  // city lover.
 			 	  SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.IncrementAchievementById("YOUR_ACHIEVEMENT_ID_MP_LOVER", 5);
+			 	  PlayerPrefs.SetInt("mploverSent", 1);
 				 SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.LoadAchievements();
 			}
 			

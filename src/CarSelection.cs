@@ -307,8 +307,9 @@ public class CarSelection : MonoBehaviour {
 	//unlocking cars 
 	public void carUnlock()
 	{
-		// Relies on carPriceRemaining from the last carInfo call, so that call has to have run for
-		// the current carNo.
+		// Worked out again for the current carNo, since carInfo runs only once the info bar has
+		// slid out.
+		carPriceRemaining = carPrice[carNo] -PlayerPrefs.GetInt("EarnedVDollar");
 		if (carPriceRemaining < 1) 
 		{
 			// Takes the full price from the balance; the check above keeps the result zero or
@@ -344,8 +345,8 @@ public class CarSelection : MonoBehaviour {
 	//Showing car detail in garage
 	void carPriceInfoM(int carNo)
 	{
-		// Unowned cars show stats and the buy button; owned cars hide both price info and the
-		// button.
+		// Unowned cars show stats, price info and the buy button; owned cars hide both price info
+		// and the button.
 		if (PlayerPrefs.GetInt (carPlayerPrefsName [carNo]) != 1) 
 		{
 			
@@ -353,6 +354,7 @@ public class CarSelection : MonoBehaviour {
 			Debug.Log ("Speed: "+carSpeed [carNo].ToString ());
 			imgBarSpeed.fillAmount= barSpeedVal[carNo];
 			
+			carPriceInfo.SetActive (true);
 			CarBuyBtn.SetActive (true);
 		} 
 		else 

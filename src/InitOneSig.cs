@@ -34,6 +34,10 @@ public class InitOneSig : MonoBehaviour {
 		GoogleCloudMessageService.Instance.InitOneSignalNotifications();
 		OneSignal.StartInit("YOUR_ONESIGNAL_APP_ID").HandleNotificationReceived(HandleNotification).EndInit();
 	}
+	void OnDestroy () {
+		GoogleCloudMessageService.ActionCMDRegistrationResult -= HandleActionCMDRegistrationResult;
+		GoogleCloudMessageService.ActionCouldMessageLoaded    -= OnMessageLoaded;
+	}
 	public void LoadLastMessage() {
 		GoogleCloudMessageService.Instance.LoadLastMessage();
 	}
@@ -74,7 +78,7 @@ public class InitOneSig : MonoBehaviour {
 				"Ashlie", "Karren", "Tran", "Eliza", "Randal", "Johnnie", "Darby", "Brandee", "Brianne", "Valery", "Joya", "Sima", "Alethea", "Trista", "Leeann", "Kimiko", "Mollie", 
 				"Mana", "Ching", "Risa", "Myrtis", "Ahmed", "Evelynn", "Hung", "Mignon", "Jennifer", "Xochitl", "Melda", "Aurelio", "Tuyet", "Marvin", "Mae", "Desiree", "Noah", "Allyn", 
 				"Windy", "Jacinda", "Sherrie", "Janice", "Taneka", "Gwenn"};
-			int rand = (int)UnityEngine.Random.Range(0f, (float)Racerers.Length);
+			int rand = UnityEngine.Random.Range(0, Racerers.Length);
 			string n = Racerers[rand]; 
 			PlayerPrefs.SetString("OSaiName",n);
 			message1.SetActive(true);

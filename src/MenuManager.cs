@@ -108,7 +108,7 @@ public class MenuManager : MonoBehaviour
 			// Stores the deadline as minutes since midnight, plus two hours. At 23:30 this gives
 			// 25*60+30 = 1530, which is past the length of a day.
 			PlayerPrefs.SetInt ("Hr", ((DateTime.Now.Hour+2) * 60 + DateTime.Now.Minute) );
-			PlayerPrefs.SetInt ("Date", DateTime.Now.Day);
+			PlayerPrefs.SetInt ("Date", (DateTime.Today - DateTime.MinValue).Days);
 
 			AndroidNotificationBuilder n = new AndroidNotificationBuilder(
 				SA.Common.Util.IdFactory.NextId,
@@ -124,7 +124,7 @@ public class MenuManager : MonoBehaviour
 		if (PlayerPrefs.GetInt ("TimeRewardStart")==2) 
 		{
 			//in hr
-			if (PlayerPrefs.GetInt ("Date") == DateTime.Now.Day) 
+			if (PlayerPrefs.GetInt ("Date") == (DateTime.Today - DateTime.MinValue).Days) 
 			{
 				//current time
 				int currTime = (DateTime.Now.Hour * 60 + DateTime.Now.Minute);
@@ -138,6 +138,8 @@ public class MenuManager : MonoBehaviour
 				{
 					// The countdown resumes from the remaining minutes, so the seconds left over
 					// at save time are dropped. For example, 45 minutes left gives 2700 seconds.
+					// The first-run block above may have started the clock already.
+					LeanTween.cancel (timerObject);
 					timerClock ();
 					btnTimeReward.interactable = false;
 					timeLeft = (subTime)*60.0f;
@@ -152,9 +154,9 @@ public class MenuManager : MonoBehaviour
 				}
 			}
 		}
-		// Compares only the day of the month, so the same day number in a later month counts as
-		// the same day.
-		if (PlayerPrefs.GetInt ("Date") != DateTime.Now.Day) 
+		// "Date" counts days from the start of the calendar, so the same day number in a later
+		// month is another day.
+		if (PlayerPrefs.GetInt ("Date") != (DateTime.Today - DateTime.MinValue).Days) 
 		{
 			btnTimeReward.interactable = true;
 			txtOpenHrReward.SetActive (true);
@@ -250,7 +252,7 @@ public class MenuManager : MonoBehaviour
 		timeLeft = 2 * 3600;
 		timerClock ();
 		PlayerPrefs.SetInt ("Hr", ((DateTime.Now.Hour+2) * 60 + DateTime.Now.Minute) );
-		PlayerPrefs.SetInt ("Date", DateTime.Now.Day);
+		PlayerPrefs.SetInt ("Date", (DateTime.Today - DateTime.MinValue).Days);
 
 		int currTime = (DateTime.Now.Hour * 60 + DateTime.Now.Minute);
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Text;
+using System.Globalization;
 
 /// <summary>
 /// Reads local input axes each frame and takes in remote axis values sent as text packets from the
@@ -28,6 +29,10 @@ public class NetworkTest : MonoBehaviour {
 
 	}
 
+	void OnDestroy () {
+		GooglePlayRTM.ActionDataRecieved -= OnGCDataReceived;
+	}
+
 	void Update () {
 
 		horizontalMovement = Input.GetAxis ("Horizontal");
@@ -38,9 +43,9 @@ public class NetworkTest : MonoBehaviour {
 
 	void Movement(){
 		// Each axis value gets a leading letter so a receiver can tell them apart, e.g. "h0.5" or
-		// "v-1".
-		EncodeData ("h"+ horizontalMovement);
-		EncodeData ("v"+ verticalMovement);
+		// "v-1"; numbers are written in the invariant culture, as the receiver reads them.
+		EncodeData ("h"+ horizontalMovement.ToString (CultureInfo.InvariantCulture));
+		EncodeData ("v"+ verticalMovement.ToString (CultureInfo.InvariantCulture));
 	}
 
 	void EncodeData(string data){
@@ -50,7 +55,7 @@ public class NetworkTest : MonoBehaviour {
 
 	/// <summary>
 	/// The loop stops at the first 'h' or 'v' in the packet. Every copy of that letter is stripped
-	/// and the rest is parsed as a float using the current culture.
+	/// and the rest is parsed as a float in the invariant culture.
 	/// </summary>
 	void OnGCDataReceived(GP_RTM_Network_Package package){
 		UTF8Encoding enc = new UTF8Encoding ();
@@ -58,11 +63,11 @@ public class NetworkTest : MonoBehaviour {
 
 		foreach (char a in decodes) {
 			if (a.ToString () == "h") {
-				networkH = float.Parse (decodes.Replace("h", String.Empty));
+				networkH = float.Parse (decodes.Replace("h", String.Empty), CultureInfo.InvariantCulture);
 				break;
 			}
 			else if (a.ToString() =="v") {
-				networkV = float.Parse (decodes.Replace("v", String.Empty));
+				networkV = float.Parse (decodes.Replace("v", String.Empty), CultureInfo.InvariantCulture);
 				break;
 			}
 
@@ -71,8 +76,6 @@ public class NetworkTest : MonoBehaviour {
 		if (networkV != 0 && networkH != 0) {
 			networkH = 0;
 		}
-
-		networkV = 0;
 	}
 
 }

@@ -16,7 +16,7 @@ public class RandNetSpawn : MonoBehaviour {
 		if (Network.isClient) {
 		
 			GameObject go = (GameObject)Network.Instantiate(_cars [0], _spawnA.transform.position, this.transform.rotation, 0);
-			// Renamed so OnPlayerDisconnected can find this car by name later.
+			// Renamed so the other scripts can find this car by name.
 			go.name = "myplayer";
 		
 		}
@@ -46,11 +46,11 @@ public class RandNetSpawn : MonoBehaviour {
     }
 		
 	/// <summary>
-	/// Removes the first object named "myplayer" across the network when a peer leaves.
+	/// Removes the leaving peer's objects across the network when it leaves.
 	/// </summary>
-	void OnPlayerDisconnected () {
+	void OnPlayerDisconnected (NetworkPlayer player) {
 
-		Network.Destroy(GameObject.Find("myplayer").gameObject);
+		Network.DestroyPlayerObjects(player);
 		
 	}
 

@@ -356,7 +356,7 @@ public class SimpleNET : MonoBehaviour {
             //pick numbers
             names[0] = (int)UnityEngine.Random.Range(0f, 36f);
             names[1] = (int)UnityEngine.Random.Range(37f, 72f);
-            names[2] = (int)UnityEngine.Random.Range(72f, premadeNames.Length);
+            names[2] = UnityEngine.Random.Range(72, premadeNames.Length);
             for (; a <= x; a++)
             {
                 if (PlayerPrefs.HasKey("OSaiName"))
@@ -656,12 +656,11 @@ public class SimpleNET : MonoBehaviour {
             carInUse = tempCar;
             tempCar.name = "myplayer";
             GameObject aiPlayer;
-            string carSwap = "Car_" + Mathf.FloorToInt(UnityEngine.Random.Range(1f, 11f));
+            string carSwap = "Car_" + UnityEngine.Random.Range(1, 11);
             foreach (GameObject car in _cars)
                 if (car.name == carSwap)
                 {
-                    carInUse = car;
-                    aiPlayer = Instantiate(carInUse, _spawnA.transform.position, _spawnA.transform.rotation);
+                    aiPlayer = Instantiate(car, _spawnA.transform.position, _spawnA.transform.rotation);
                     MeshRenderer tempRenderer = aiPlayer.gameObject.transform.Find("CarBody").GetComponent<MeshRenderer>();
                     tempRenderer.material.SetColor("_Color", new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1));
                     aiPlayer.GetComponent<DisableOpponent>().enabled = false;

@@ -14,8 +14,8 @@ public class Test : MonoBehaviour {
 	}
 
 	void convert(){
-		// Parsing follows the current culture's decimal separator.
-		float converted = float.Parse(teststr);
+		// teststr is written with a dot, so it is parsed in the invariant culture.
+		float converted = float.Parse(teststr, System.Globalization.CultureInfo.InvariantCulture);
 		test = converted;
 	}
 

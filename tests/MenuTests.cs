@@ -261,6 +261,17 @@ public class MenuTests : Game
 		Host.Frame();
 		Assert.Equal("Car_2", PlayerPrefs.GetString("carChoice"));
 		Assert.Equal(1, PlayerPrefs.GetInt("carpp"));
+		cs.carSelectionBtn(2);
+		cs.CarSelectionStart();
+		Assert.True(cs.carPriceInfo.activeSelf && cs.CarBuyBtn.activeSelf);
+		// Unlock tapped right after a switch checks the new car's price, not the one shown before.
+		PlayerPrefs.SetInt("EarnedVDollar", 5000);
+		cs.carSelectionBtn(1);
+		Host.Run(1.1f);
+		cs.nextCar();
+		cs.carUnlock();
+		Assert.Equal(5000, PlayerPrefs.GetInt("EarnedVDollar"));
+		Assert.True(cs.popInsufficent.activeSelf);
 	}
 
 	[Fact]
@@ -322,8 +333,16 @@ public class MenuTests : Game
 		Add<AchievementsUnlock>();
 		Host.Frame();
 		var got = GooglePlayManager.Instance.UnlockedAchievements;
-		Assert.Equal(new[] { "YOUR_ACHIEVEMENT_ID_WINS_10", "YOUR_ACHIEVEMENT_ID_CARS_2", "YOUR_ACHIEVEMENT_ID_CARS_6", "YOUR_ACHIEVEMENT_ID_XP_50", "YOUR_ACHIEVEMENT_ID_XP_500" }, got);
+		Assert.Equal(new[] { "YOUR_ACHIEVEMENT_ID_WINS_10", "YOUR_ACHIEVEMENT_ID_WINS_1", "YOUR_ACHIEVEMENT_ID_CARS_2", "YOUR_ACHIEVEMENT_ID_CARS_6", "YOUR_ACHIEVEMENT_ID_XP_50", "YOUR_ACHIEVEMENT_ID_XP_500" }, got);
 		Assert.Equal(5, GooglePlayManager.Instance.AchievementSteps["YOUR_ACHIEVEMENT_ID_CITY_LOVER"]);
+		// Loading the scene again adds no steps for the same count.
+		PlayerPrefs.SetInt("mplover", 10);
+		Add<AchievementsUnlock>();
+		Host.Frame();
+		Add<AchievementsUnlock>();
+		Host.Frame();
+		Assert.Equal(5, GooglePlayManager.Instance.AchievementSteps["YOUR_ACHIEVEMENT_ID_CITY_LOVER"]);
+		Assert.Equal(5, GooglePlayManager.Instance.AchievementSteps["YOUR_ACHIEVEMENT_ID_MP_LOVER"]);
 	}
 
 	[Fact]

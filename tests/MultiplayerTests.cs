@@ -307,14 +307,21 @@ public class MultiplayerTests : Game
 			s._spawnB.transform.position = new Vector3(0, 0, 9);
 		}
 		a.text = "hello";
+		b.enabled = false;
+		Network.InitializeServer(1, 25005, false);
+		MasterServer.RegisterHost("game", "room", "0");
 		Host.Frame();
 		Assert.Equal(new Vector3(0, 0, 9), GameObject.Find("myplayer").transform.position);
+		Network.Connect(MasterServer.PollHostList()[0]);
+		b.enabled = true;
+		Host.Frame();
 		Host.PressKey(KeyCode.Space);
 		Host.Frame();
 		Assert.Equal(new[] { "hello", "" }, AndroidMessage.Shown.OrderBy(s => s).Reverse());
-		b.SendMessage("OnPlayerDisconnected", null);
+		// The client leaves: the server removes the client's car and keeps its own.
+		Network.Disconnect();
 		Host.Frame();
-		Assert.Single(Object.FindObjectsOfType(typeof(Customizations)));
+		Assert.Equal(new Vector3(0, 0, 9), ((Customizations)Object.FindObjectsOfType(typeof(Customizations)).Single()).transform.position);
 	}
 
 	[Fact]
@@ -326,6 +333,8 @@ public class MultiplayerTests : Game
 		Assert.Equal(0.25f, net.horizontalMovement);
 		GooglePlayRTM.Receive(new GP_RTM_Network_Package(Encoding.UTF8.GetBytes("h0.5")));
 		Assert.Equal(0.5f, net.networkH);
+		GooglePlayRTM.Receive(new GP_RTM_Network_Package(Encoding.UTF8.GetBytes("v-1")));
+		Assert.Equal(-1f, net.networkV);
 	}
 
 	[Fact]

@@ -99,10 +99,13 @@ namespace UnityEngine
 		internal static void Clear() { hosts.Clear(); }
 	}
 
-	/// <summary>One process plays server and clients; there is no transport.</summary>
+	/// <summary>One process plays server and clients; there is no transport. Objects that
+	/// Network.Instantiate makes belong to the server (player 0) or, once connected, to the client.</summary>
 	public static class Network
 	{
 		internal static int connections, players;
+		static NetworkPlayer client;
+		static readonly Dictionary<Object, NetworkPlayer> owners = new Dictionary<Object, NetworkPlayer>();
 		public static bool isServer { get; private set; }
 		public static bool isClient { get; private set; }
 		public static bool HavePublicAddress() { return false; }
@@ -118,15 +121,32 @@ namespace UnityEngine
 		{
 			isClient = true;
 			host.connectedPlayers++;
-			var player = new NetworkPlayer { id = ++players };
-			foreach (MonoBehaviour b in Object.FindObjectsOfType(typeof(MonoBehaviour))) Host.Call(b, "OnPlayerConnected", player);
+			client = new NetworkPlayer { id = ++players };
+			foreach (MonoBehaviour b in Object.FindObjectsOfType(typeof(MonoBehaviour))) Host.Call(b, "OnPlayerConnected", client);
 		}
 
-		public static void Disconnect() { isServer = isClient = false; }
-		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group) { return Object.Instantiate(prefab, position, rotation); }
+		/// <summary>A client that leaves: the scene's behaviours get OnPlayerDisconnected as the server would.</summary>
+		public static void Disconnect()
+		{
+			bool leaving = isClient;
+			isServer = isClient = false;
+			if (leaving) foreach (MonoBehaviour b in Object.FindObjectsOfType(typeof(MonoBehaviour))) Host.Call(b, "OnPlayerDisconnected", client);
+		}
+
+		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
+		{
+			Object copy = Object.Instantiate(prefab, position, rotation);
+			owners[copy] = isClient ? client : new NetworkPlayer();
+			return copy;
+		}
+
 		public static void Destroy(GameObject gameObject) { Object.Destroy(gameObject); }
+		public static void DestroyPlayerObjects(NetworkPlayer player)
+		{
+			foreach (var owned in owners) if (owned.Value.id == player.id) Object.Destroy(owned.Key);
+		}
 		public static void RemoveRPCs(NetworkViewID viewID) { }
-		internal static void Clear() { connections = players = 0; isServer = isClient = false; MasterServer.Clear(); }
+		internal static void Clear() { connections = players = 0; isServer = isClient = false; owners.Clear(); MasterServer.Clear(); }
 	}
 
 	/// <summary>RPC calls the [RPC] method by name on every NetworkView in the process with the same viewID.</summary>
