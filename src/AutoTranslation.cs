@@ -23,7 +23,7 @@ public class AutoTranslation : MonoBehaviour
     {
 		// Begins a chain: each successful reply stores its text, moves index on and calls Start
 		// again.
-		StartCoroutine(Process(((string)langCode[index]).ToString(), textValue));
+		StartCoroutine(Process(langCode[index], textValue));
     }
 
     // Update is called once per frame

@@ -70,7 +70,6 @@ public class InitOneSig : MonoBehaviour {
 		if(PlayerPrefs.GetInt("OppoMsg")==0 && internetConnect.internetConnectBool==true)
 				{
 			PlayerPrefs.SetInt("OppoMsg",1);
-			System.Random rnd = new System.Random();
 			string[] Racerers = {"Racer", "Game Over", "007", "Really?", "ravi", "bryce", "bob", "Cai", "EDDIE", "Kai", "Mehtab", "max", "Neal", "Nick", "Roman", "Sam", "Van",
 				"Walter", "Zak","Willam", "Irvin", "Leo", "Louis", "Vince", "Tom","Teo","Drifter", "Pro Racer", "Finley", "Come on","Winner", "Car", "Camp", "F1 Racing",
 				"FF8", "Paul","Faster","Catch me","Get V$","Yo Yo","Way to Fun","Catch Me","Hell","Batman Car","Fly","Boaster","NOS","Paul Walker","lamborghini1",

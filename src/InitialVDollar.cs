@@ -9,8 +9,7 @@ public class InitialVDollar : MonoBehaviour {
 
 	void Start()
 	{
-		string customTryevent = "0" + "Start";
-		Analytics.CustomEvent(customTryevent, new Dictionary<string, object>
+		Analytics.CustomEvent("0Start", new Dictionary<string, object>
 		{
 			{ "pos","0"},
 		});

@@ -43,8 +43,7 @@ public class LoadingBar : MonoBehaviour {
 				PlayerPrefs.SetInt("ADShowRoom",1);
 				PlayerPrefs.SetInt("UnFuel",0);
 				
-				string customTryevent = "0" + "Start";
-				Analytics.CustomEvent(customTryevent, new Dictionary<string, object>
+				Analytics.CustomEvent("0Start", new Dictionary<string, object>
 				                      {
 					{ "pos","0"},
 				});

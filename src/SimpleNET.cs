@@ -202,7 +202,7 @@ public class SimpleNET : MonoBehaviour {
         }
         if (connectedToGame == true && added == false)
         {
-            _netCars = FindObjectsOfType(typeof(global::WinningChk)) as global::WinningChk[];
+            _netCars = FindObjectsOfType(typeof(WinningChk)) as WinningChk[];
             if (_netCars.Length == 2)
             {
                 added = true;
@@ -716,7 +716,7 @@ public class SimpleNET : MonoBehaviour {
         Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
         DCWait();
 
-        WinningChk[] netCars = FindObjectsOfType(typeof(global::WinningChk)) as global::WinningChk[];
+        WinningChk[] netCars = FindObjectsOfType(typeof(WinningChk)) as WinningChk[];
         for (int i = 0; i < netCars.Length; i++)
         {
             Destroy(netCars[i].gameObject);

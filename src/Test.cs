@@ -15,8 +15,7 @@ public class Test : MonoBehaviour {
 
 	void convert(){
 		// teststr is written with a dot, so it is parsed in the invariant culture.
-		float converted = float.Parse(teststr, System.Globalization.CultureInfo.InvariantCulture);
-		test = converted;
+		test = float.Parse(teststr, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	void OnGUI(){

@@ -23,7 +23,7 @@ public class TrafficWayPoint : MonoBehaviour {
 
 		rb = GetComponent<Rigidbody>();
 		
-		audioSound = base.gameObject.transform.GetComponent<AudioSource> ();
+		audioSound = GetComponent<AudioSource> ();
 		audioSound.volume = PlayerPrefs.GetFloat ("SoundVol");
 
 
