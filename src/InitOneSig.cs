@@ -56,8 +56,8 @@ public class InitOneSig : MonoBehaviour {
 			PlayerPrefs.SetInt ("OppoMsg", 1);
 			dailyBonus.SetActive (true);
 			dailyReward = (int)UnityEngine.Random.Range (500f, 1500f);
-			int nllVal = dailyReward % 100;
-			dailyReward = dailyReward - nllVal;
+			int remainder = dailyReward % 100;
+			dailyReward = dailyReward - remainder;
 			PlayerPrefs.SetInt ("EarnedVDollar", PlayerPrefs.GetInt ("EarnedVDollar") + dailyReward);
 			VdText.text = PlayerPrefs.GetInt ("EarnedVDollar").ToString ();
 			LeanTween.scale (VdText.gameObject, new Vector3 (1f, 1f, 1f), 1f).setEase (LeanTweenType.punch).setDelay (1f);

@@ -49,8 +49,8 @@ public class NetworkTest : MonoBehaviour {
 	}
 
 	void EncodeData(string data){
-		UTF8Encoding cs = new UTF8Encoding ();
-		byte[] ds = cs.GetBytes (data);
+		UTF8Encoding encoding = new UTF8Encoding ();
+		byte[] bytes = encoding.GetBytes (data);
 	}
 
 	/// <summary>

@@ -1,12 +1,12 @@
 using UnityEngine;
 
+/// <summary>
+/// Moves toward a waypoint. iAmOut selects route wp51 to wp58 with "trafficOut" triggers.
+/// Otherwise the route is wp1 to wp8 with "trafficIn" triggers.
+/// </summary>
 public class TrafficWayPoint : MonoBehaviour {
 	Vector3 target;
 	Quaternion rot;
-	/// <summary>
-	/// Moves toward a waypoint. iAmOut selects route wp51 to wp58 with "trafficOut" triggers.
-	/// Otherwise the route is wp1 to wp8 with "trafficIn" triggers.
-	/// </summary>
 	float turnSpeed = 1.5f;
 	public bool iAmOut;
 	public Transform wp1, wp2, wp3, wp4, wp5, wp6, wp7, wp8;
